@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class ButtonName : MonoBehaviour {
+
+
+	/// <summary>
+	/// Renames this GameObject to "Close" on load, overriding the scene name.
+	/// </summary>
+	void Awake ()
+	{
+		ButtonName sc = GetComponent<ButtonName> ();
+		sc.name = "Close";
+
+	}
+
+	void Update ()
+	{
+	}
+}
