@@ -28,14 +28,9 @@ public class GameTests
 			Program.Command (command);
 	}
 
-	private static string Text (string label)
+	private static Text Label (string name)
 	{
-		return GameObject.Find (label).GetComponent<Text> ().text;
-	}
-
-	private static Color ColorOf (string label)
-	{
-		return GameObject.Find (label).GetComponent<Text> ().color;
+		return GameObject.Find (name).GetComponent<Text> ();
 	}
 
 	private static bool ColliderOn (string name)
@@ -57,7 +52,7 @@ public class GameTests
 		Assert.Null (GameObject.Find ("ExitButton"));
 
 		Play ("play LabScene");
-		Assert.Equal ("Undo Latch", Text ("Action1Text"));
+		Assert.Equal ("Undo Latch", Label ("Action1Text").text);
 		Assert.Contains (music, GameObject.all);
 
 		Play ("enter GarbageChuteTrigger", "click Action1Text", "quit");
@@ -86,19 +81,19 @@ public class GameTests
 	public void ClickingALabelDescribesItAndHoverColoursIt ()
 	{
 		Play ("play LabScene", "click CageText");
-		Assert.StartsWith ("The cage is made of metal bars", Text ("DescriptionText"));
-		Assert.Equal (Color.red, ColorOf ("CageText"));
+		Assert.StartsWith ("The cage is made of metal bars", Label ("DescriptionText").text);
+		Assert.Equal (Color.red, Label ("CageText").color);
 
 		Play ("point Action1Text");
-		Assert.Equal (Color.black, ColorOf ("CageText"));
-		Assert.Equal (Color.red, ColorOf ("Action1Text"));
+		Assert.Equal (Color.black, Label ("CageText").color);
+		Assert.Equal (Color.red, Label ("Action1Text").color);
 
 		Play ("point Action2Text");
-		Assert.Equal (Color.black, ColorOf ("Action1Text"));
-		Assert.Equal (Color.red, ColorOf ("Action2Text"));
+		Assert.Equal (Color.black, Label ("Action1Text").color);
+		Assert.Equal (Color.red, Label ("Action2Text").color);
 
 		Play ("point CageText");
-		Assert.Equal (Color.black, ColorOf ("Action2Text"));
+		Assert.Equal (Color.black, Label ("Action2Text").color);
 	}
 
 	[Fact]
@@ -111,7 +106,7 @@ public class GameTests
 		Assert.NotNull (GameObject.Find ("CageDoor"));
 		Assert.False (ColliderOn ("CageColliderBottom"));
 		AssertHeard ("cageSmashSound");
-		Assert.Equal ("", Text ("Action1Text"));
+		Assert.Equal ("", Label ("Action1Text").text);
 	}
 
 	[Fact]
@@ -119,7 +114,7 @@ public class GameTests
 	{
 		Play ("play LabScene", "enter ChairTrigger", "click Action1Text");
 		AssertHeard ("computerOnSound");
-		Assert.Equal ("Check Emails", Text ("Action1Text"));
+		Assert.Equal ("Check Emails", Label ("Action1Text").text);
 		Assert.Null (GameObject.Find ("EmailMessagePanel"));
 
 		Play ("click Action1Text");
@@ -141,10 +136,10 @@ public class GameTests
 		Assert.Equal (-1.2f, coat.position.y, 3);
 		Assert.Equal (64f, coat.eulerAngles.z, 3);
 		AssertHeard ("boxFallingSound");
-		Assert.Equal ("Grab Box", Text ("Action1Text"));
+		Assert.Equal ("Grab Box", Label ("Action1Text").text);
 
 		Play ("leave LabCoatTrigger", "enter TheBox");
-		Assert.Equal ("Grab Box", Text ("Action1Text"));
+		Assert.Equal ("Grab Box", Label ("Action1Text").text);
 		Assert.False (ColliderOn ("TopTableCollider") || ColliderOn ("DissectionTableColliderTop") || ColliderOn ("DissectionTableColliderBottom") || ColliderOn ("DissectionTableColliderRight"));
 		Assert.True (ColliderOn ("CardReaderTrigger"));
 
@@ -168,13 +163,13 @@ public class GameTests
 		Assert.NotNull (GameObject.Find ("Toolbox_Open"));
 		Assert.Null (GameObject.Find ("Toolbox_Closed"));
 		Assert.NotNull (GameObject.Find ("Screwdriver"));
-		Assert.Equal ("Grab Screwdriver", Text ("Action1Text"));
+		Assert.Equal ("Grab Screwdriver", Label ("Action1Text").text);
 
 		Play ("click Action1Text");
 		Assert.Null (GameObject.Find ("Screwdriver"));
 
 		Play ("leave BoxOfToolsTrigger", "enter BoxOfToolsTrigger");
-		Assert.Equal ("", Text ("Action1Text"));
+		Assert.Equal ("", Label ("Action1Text").text);
 	}
 
 	[Fact]
@@ -183,25 +178,25 @@ public class GameTests
 		Play ("play LabScene", "enter SinkTrigger", "click Action1Text");
 		AssertHeard ("runningWaterSound");
 		Assert.Equal ("halfSink", GameObject.Find ("EmptySink").GetComponent<SpriteRenderer> ().sprite.name);
-		Assert.Equal ("", Text ("Action1Text"));
+		Assert.Equal ("", Label ("Action1Text").text);
 	}
 
 	[Fact]
 	public void GeneratorPushedIntoTheFullSinkOpensTheDoor ()
 	{
 		Play ("play LabScene", "enter VanDerGraafTrigger", "click Action1Text");
-		Assert.Equal ("It's off. Nothing happens.", Text ("DescriptionText"));
+		Assert.Equal ("It's off. Nothing happens.", Label ("DescriptionText").text);
 		Assert.Equal ("LabScene", Application.loadedLevelName);
 
 		Play ("click Action2Text", "leave VanDerGraafTrigger", "enter VanDerGraafTrigger");
 		AssertHeard ("vanDerGraafSound");
-		Assert.Equal ("Touch", Text ("Action1Text"));
+		Assert.Equal ("Touch", Label ("Action1Text").text);
 
 		Play ("leave VanDerGraafTrigger");
-		Assert.Equal ("", Text ("Action2Text"));
+		Assert.Equal ("", Label ("Action2Text").text);
 
 		Play ("enter SinkTrigger", "click Action1Text", "leave SinkTrigger", "enter VanDerGraafTrigger");
-		Assert.Equal ("Push Into Sink", Text ("Action1Text"));
+		Assert.Equal ("Push Into Sink", Label ("Action1Text").text);
 
 		Play ("click Action1Text");
 		AssertHeard ("zapSound");
@@ -238,7 +233,7 @@ public class GameTests
 
 		Play ("play LabScene", "enter BoxOfToolsTrigger", "click Action1Text", "click Action1Text", "leave BoxOfToolsTrigger",
 			"enter TheBox", "enter CardReaderTrigger");
-		Assert.Equal ("Dislodge", Text ("Action1Text"));
+		Assert.Equal ("Dislodge", Label ("Action1Text").text);
 		Play ("click Action1Text");
 		Assert.Equal ("DeadScene3", Application.loadedLevelName);
 		AssertHeard ("shortScream", "anotherSound");
@@ -251,10 +246,10 @@ public class GameTests
 			"enter LabCoatTrigger", "click Action1Text", "enter TheBox", "click Action1Text");
 
 		Play ("enter CardReaderTrigger");
-		Assert.Equal ("Drop Box", Text ("Action1Text"));
+		Assert.Equal ("Drop Box", Label ("Action1Text").text);
 
 		Play ("enter ChairTrigger", "click Action1Text");
-		Assert.Equal ("Turn On", Text ("Action1Text"));
+		Assert.Equal ("Turn On", Label ("Action1Text").text);
 		Assert.DoesNotContain ("computerOnSound", output.ToString ());
 	}
 
@@ -265,19 +260,19 @@ public class GameTests
 		Assert.Equal ("LabScene", Application.loadedLevelName);
 
 		Play ("enter TheBox", "enter CardReaderTrigger");
-		Assert.NotEqual ("Dislodge", Text ("Action1Text"));
+		Assert.NotEqual ("Dislodge", Label ("Action1Text").text);
 
 		Play ("leave TheBox", "enter BoxOfToolsTrigger", "click Action1Text", "click Action1Text", "enter CardReaderTrigger");
-		Assert.NotEqual ("Dislodge", Text ("Action1Text"));
+		Assert.NotEqual ("Dislodge", Label ("Action1Text").text);
 	}
 
 	[Fact]
 	public void CoatAndTapAreOfferedOnce ()
 	{
 		Play ("play LabScene", "enter LabCoatTrigger", "click Action1Text", "leave LabCoatTrigger", "enter LabCoatTrigger");
-		Assert.Equal ("", Text ("Action1Text"));
+		Assert.Equal ("", Label ("Action1Text").text);
 
 		Play ("enter SinkTrigger", "click Action1Text", "leave SinkTrigger", "enter SinkTrigger");
-		Assert.Equal ("", Text ("Action1Text"));
+		Assert.Equal ("", Label ("Action1Text").text);
 	}
 }
