@@ -39,7 +39,8 @@ public class ChairTriggerScript : MonoBehaviour
 	
 	public void OnTriggerExit2D(Collider2D other)
 	{
-		if (other.CompareTag ("Player")) {
+		// Keeps "Drop Box" visible when leaving while carrying the box.
+		if (other.CompareTag ("Player") && !action1Script.boxGrabbed) {
 			action1Text.text = System.String.Empty;
 		}
 	}

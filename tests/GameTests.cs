@@ -119,6 +119,10 @@ public class GameTests
 
 		Play ("click Action1Text");
 		Assert.NotNull (GameObject.Find ("EmailMessagePanel"));
+
+		Play ("leave ChairTrigger", "enter LabCoatTrigger", "click Action1Text", "enter TheBox", "click Action1Text",
+			"enter ChairTrigger", "leave ChairTrigger");
+		Assert.Equal ("Drop Box", Label ("Action1Text").text);
 	}
 
 	[Fact]
