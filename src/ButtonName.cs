@@ -8,8 +8,7 @@ public class ButtonName : MonoBehaviour {
 	/// </summary>
 	void Awake ()
 	{
-		ButtonName sc = GetComponent<ButtonName> ();
-		sc.name = "Close";
+		name = "Close";
 
 	}
 
