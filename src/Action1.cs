@@ -210,8 +210,7 @@ public class Action1 : MonoBehaviour
 			Application.LoadLevel("DeadScene1");
 
 		} else if (text.text == "Push Into Sink") {
-			// The guard stops the swap from running twice; a second run would call Find-free
-			// cached objects again and replay the zap.
+			// The guard stops the swap from running twice and replaying the zap.
 			if(!pushedIntoSink)
 			{
 				pushedIntoSink = true;
